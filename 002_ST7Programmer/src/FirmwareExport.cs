@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Security;
 using System.IO;
 using System.Windows.Forms;
+using ST7_Programmer.Common;
 
 namespace ST7_Programmer
 {
@@ -113,7 +114,7 @@ namespace ST7_Programmer
                 MessageBox.Show(ExceptionMessage,"",MessageBoxButtons.OK,MessageBoxIcon.Warning);
                 return null;
             }
-            // The directory is updated only on success and keeps its trailing backslash.
+            // The directory is updated only on success and keeps its trailing separator.
             directory = ExtractDirectory(FileName);
             return ConfigName;
         }
@@ -147,8 +148,8 @@ namespace ST7_Programmer
         //and only leave the basename out without the extension
         private static String ExtractBasename(String name, String ext)
         {
-            // With no backslash, pos is -1 and the whole name is used.
-            int pos = name.LastIndexOf('\\');
+            // With no directory separator, pos is -1 and the whole name is used.
+            int pos = name.LastIndexOf(Path.DirectorySeparatorChar);
 
             return name.Substring(pos + 1).Replace(ext, "");
         }
@@ -156,8 +157,8 @@ namespace ST7_Programmer
         //It extract the path out of the full pathname
         private static String ExtractDirectory(String name)
         {
-            // With no backslash, this returns an empty string.
-            int pos = name.LastIndexOf('\\');
+            // With no directory separator, this returns an empty string.
+            int pos = name.LastIndexOf(Path.DirectorySeparatorChar);
 
             return name.Substring(0, pos + 1);
         }
