@@ -156,6 +156,7 @@ namespace ST7_Programmer.Tests
             string Image = File.ReadAllText(S19);
             Assert.Contains("HVD_L                 EQU 145", Image);
             Assert.Contains("ENABLE_VOLT_PROTECT   EQU 1", Image);
+            Assert.Contains("ENABLE_DEFROST        EQU 0", Image);
             Assert.Contains("FW_CHAR_01            EQU 'F'", Image);
             Assert.Contains("; Each [NAME] is filled", Image);
             Assert.Contains("OptionBytes=Fw5_option.s19", File.ReadAllText(Path.Combine(Dir, "Fw5.stp")));
