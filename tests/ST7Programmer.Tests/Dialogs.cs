@@ -9,6 +9,19 @@ using Xunit;
 namespace ST7_Programmer.Tests
 {
     /// <summary>
+    /// Each test starts logged in as NORBEREN, with the Data folder that Program.Main makes.
+    /// </summary>
+    public abstract class LoggedInTest
+    {
+        protected LoggedInTest()
+        {
+            System.IO.Directory.CreateDirectory("Data");
+            MainForm.CustomerID = 4;
+            MainForm.CustomerName = "NORBEREN";
+        }
+    }
+
+    /// <summary>
     /// Answers the windows that the code under test opens modally, from a timer on the test's
     /// thread: a file dialog gets FileName and its Open/Save button, a message box is closed and
     /// its text kept, any other new form is handed to OnForm. The field names are those of Mono's

@@ -9,15 +9,8 @@ namespace ST7_Programmer.Tests
     /// <summary>
     /// One test a job of ../shared/JOBS.md, each through the program's own forms.
     /// </summary>
-    public class JobTests
+    public class JobTests : LoggedInTest
     {
-        public JobTests()
-        {
-            Directory.CreateDirectory("Data");
-            MainForm.CustomerID = 4;
-            MainForm.CustomerName = "NORBEREN";
-        }
-
         /// <summary>
         /// Saves a NORBEREN configuration under Name and lists it, as the editor's Save does.
         /// </summary>

@@ -9,15 +9,8 @@ namespace ST7_Programmer.Tests
     /// <summary>
     /// The rules that the jobs rest on.
     /// </summary>
-    public class RuleTests
+    public class RuleTests : LoggedInTest
     {
-        public RuleTests()
-        {
-            Directory.CreateDirectory("Data");
-            MainForm.CustomerID = 4;
-            MainForm.CustomerName = "NORBEREN";
-        }
-
         /// <summary>
         /// The parameters that AsmCodeProcessor fills the template with.
         /// </summary>
