@@ -11,10 +11,6 @@ namespace ST7_Programmer
     {
         protected ConfigParamsHolder mCfgParHld;
 
-        public BaseConfigForm()
-        {
-        }
-
         public BaseConfigForm(ConfigParamsHolder CfgParHld)
         {
             mCfgParHld = CfgParHld;
