@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -12,16 +11,17 @@ namespace ST7_Programmer.Tests
     public class JobTests : LoggedInTest
     {
         /// <summary>
-        /// Saves a NORBEREN configuration under Name and lists it, as the editor's Save does.
+        /// Saves a NORBEREN configuration under Name through the editor's Save.
         /// </summary>
         internal static ConfigParamsHolder SaveNew(string Name)
         {
             ConfigParamsHolder CfgParHld = MainForm.NewConfiguration();
             CfgParHld.mConfigName = Name;
             CfgParHld.mVoltageSettings.mHighVoltDisconnectEnable = true;
-            Dictionary<string, string> CfgMap = LookUpDataDAO.GetConfigLookUpMap();
-            CfgMap[Name] = ConfigParamsPersistence.SaveConfig(CfgParHld);
-            LookUpDataDAO.SaveConfigLookUpMap(CfgMap);
+            FA01_ParamConfigForm editor = new FA01_ParamConfigForm(CfgParHld, 0);
+            editor.Show();
+            Dialogs.Find<Button>(editor, "BtnSave").PerformClick();
+            editor.Close();
             return CfgParHld;
         }
 
