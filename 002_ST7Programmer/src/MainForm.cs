@@ -67,6 +67,8 @@ namespace ST7_Programmer
         private void BtnOpenConfig_Click(object sender, EventArgs e)
         {
             new ConfigSelectionForm().ShowDialog();
+            // Mono leaves this window disabled when the selection window hides itself to open the editor.
+            Enabled = true;
         }
 
         private void BtnProgram_Click(object sender, EventArgs e)

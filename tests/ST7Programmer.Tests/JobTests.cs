@@ -29,11 +29,16 @@ namespace ST7_Programmer.Tests
         {
             ConfigSelectionForm selection = new ConfigSelectionForm(Program);
             selection.Show();
+            Select(selection, Name);
+            return selection;
+        }
+
+        private static void Select(Form selection, string Name)
+        {
             DataGridView grid = Dialogs.Find<DataGridView>(selection, "GrdConfigInfo");
             foreach (DataGridViewRow row in grid.Rows)
                 if ((string)row.Cells[1].Value == Name)
                     grid.CurrentCell = row.Cells[0];
-            return selection;
         }
 
         [Fact]
@@ -81,20 +86,29 @@ namespace ST7_Programmer.Tests
         {
             SaveNew("Job3");
             MainForm.CustomerID = 2;
-            ConfigSelectionForm selection = ShowSelection(false, "Job3");
+            MainForm main = new MainForm();
+            main.Show();
             string Customer = null, Disconnect = null;
             using (Dialogs dialogs = new Dialogs())
             {
                 dialogs.OnForm = form =>
                 {
+                    if (form is ConfigSelectionForm)
+                    {
+                        // Opened after this tick, so that the timer answers the editor too.
+                        Select(form, "Job3");
+                        form.BeginInvoke((Action)Dialogs.Find<Button>(form, "btnProceed").PerformClick);
+                        return;
+                    }
                     DataGridView grid = Dialogs.Find<DataGridView>(form, "GrdSettings");
                     Customer = Dialogs.Cell(grid, "mCustomerID");
                     Disconnect = Dialogs.Cell(grid, "mVoltageSettings.mHighVoltDisconnectEnable");
                     form.Close();
                 };
-                Dialogs.Find<Button>(selection, "btnProceed").PerformClick();
+                Dialogs.Find<Button>(main, "BtnOpenConfig").PerformClick();
             }
-            selection.Close();
+            Assert.True(main.Enabled);
+            main.Close();
             Assert.Equal("2", Customer);
             Assert.Equal("True", Disconnect);
         }
