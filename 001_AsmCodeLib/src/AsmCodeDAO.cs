@@ -118,9 +118,10 @@ namespace AsmCodeLib
             Filename = Filename.Replace(".asm", "") + ".dat";
             // Errors show a warning and return the lines read so far. A cut-off length prefix ends
             // reading without any message.
+            FileStream fs = null;
             try
             {
-                FileStream fs = new FileStream(Filename, FileMode.Open, FileAccess.Read);
+                fs = new FileStream(Filename, FileMode.Open, FileAccess.Read);
                 BinaryReader br = new BinaryReader(fs);
                 // Each record is a little-endian Int32 length followed by that many bytes. A short
                 // final record yields fewer bytes.
@@ -147,6 +148,11 @@ namespace AsmCodeLib
             {
                 string msg = string.Format("Error reading from file {0}: ", Filename) + errIO.Message;
                 MessageBox.Show(msg, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                if (fs != null)
+                    fs.Close();
             }
 
             return codelines;

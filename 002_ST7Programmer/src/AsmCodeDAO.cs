@@ -96,9 +96,10 @@ namespace ST7_Programmer
         public static List<byte[]> GetCodeLines(string Filename)
         {
             List<byte[]> Lines = new List<byte[]>();
+            FileStream stream = null;
             try
             {
-                FileStream stream = new FileStream(Filename, FileMode.Open, FileAccess.Read);
+                stream = new FileStream(Filename, FileMode.Open, FileAccess.Read);
                 BinaryReader reader = new BinaryReader(stream);
                 while (reader.BaseStream.Position < stream.Length)
                 {
@@ -121,8 +122,13 @@ namespace ST7_Programmer
             }
             catch (IOException ex)
             {
-                string msg = "Error reading from file {0}: " + Filename + ex.Message;
+                string msg = string.Format("Error reading from file {0}: ", Filename) + ex.Message;
                 MessageBox.Show(msg, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                if (stream != null)
+                    stream.Close();
             }
             return Lines;
         }

@@ -107,11 +107,12 @@ namespace ST7_Programmer
             // Open file for writing
             try
             {
-                StreamWriter sw = new StreamWriter(FileName);
-                foreach (string line in CodeLines)
-                    sw.WriteLine(line);
-                sw.Flush();
-                sw.Close();
+                using (StreamWriter sw = new StreamWriter(FileName))
+                {
+                    foreach (string line in CodeLines)
+                        sw.WriteLine(line);
+                    sw.Flush();
+                }
             }
             catch (IOException ex)
             {
@@ -160,18 +161,23 @@ namespace ST7_Programmer
             }
         }
         /// <summary>
-        /// Starts the assembler without waiting for it to exit. Success means only that no
-        /// exception occurred; the wait ends after about 3 s even if no .obj appeared.
+        /// Removes an .obj left from an earlier run, then runs the assembler. Success means that it
+        /// exited with code 0 within about 3 s and wrote the .obj.
         /// </summary>
         private string CompileFile(string Filename)
         {
+            string ObjFile = Filename.Replace(".asm", ".obj");
             try
             {
+                File.Delete(ObjFile);
                 ProcessStartInfo psi = new ProcessStartInfo("asm.exe", Filename);
                 psi.WindowStyle = ProcessWindowStyle.Hidden;
-                Process.Start(psi);
-                WaitForFile(Filename.Replace(".asm", ".obj"), 3000);
-                Process.GetCurrentProcess().Close();
+                using (Process Assembler = Process.Start(psi))
+                {
+                    WaitForFile(ObjFile, 3000);
+                    if (!Assembler.WaitForExit(3000) || Assembler.ExitCode != 0 || !File.Exists(ObjFile))
+                        return "The assembler could not assemble " + Filename + ".";
+                }
             }
             catch (System.ComponentModel.Win32Exception ex)
             {
@@ -185,12 +191,21 @@ namespace ST7_Programmer
             {
                 return "Invalid PATH environment variable or asm.exe missing.";
             }
+            catch (IOException ex)
+            {
+                return "IO error attempting to delete file: " + ex.Message;
+            }
+            catch (UnauthorizedAccessException ex)
+            {
+                return "Access to delete file is denied: " + ex.Message;
+            }
 
             return null;
         }
         /// <summary>
-        /// Links the .obj into a .cod, then converts the .cod into the .s19 programmer image.
-        /// Cleanup runs only if no exception was caught.
+        /// Links the .obj into a .cod, then converts the .cod into the .s19 programmer image. Each
+        /// tool must exit with code 0 within about 1.5 s and write its file. Cleanup runs only if
+        /// both succeeded.
         /// </summary>
         public string LinkObjectFiles(string Project)
         {
@@ -198,11 +213,16 @@ namespace ST7_Programmer
             try
             {
                 // For project "X" the argument is "X.obj,X.cod,;".
+                // Removes an old .cod first, so that a stale one is never converted.
+                File.Delete(Project + ".cod");
                 ProcessStartInfo psi = new ProcessStartInfo("lyn.exe", string.Format("{0}.obj,{0}.cod,;", Project));
                 psi.WindowStyle = ProcessWindowStyle.Hidden;
-                Process.Start(psi);
-                WaitForFile(Project + ".cod", 1500);
-                Process.GetCurrentProcess().Close();
+                using (Process Linker = Process.Start(psi))
+                {
+                    WaitForFile(Project + ".cod", 1500);
+                    if (!Linker.WaitForExit(1500) || Linker.ExitCode != 0 || !File.Exists(Project + ".cod"))
+                        return "The linker could not link " + Project + ".obj.";
+                }
 
                 // Removes the old image first; otherwise WaitForFile would find the stale .s19 and
                 // return at once.
@@ -212,9 +232,12 @@ namespace ST7_Programmer
                 // Generate object file for programmer
                 psi = new ProcessStartInfo("obsend.exe", string.Format("{0}.cod,f,{0}.s19,s", Project));
                 psi.WindowStyle = ProcessWindowStyle.Hidden;
-                Process.Start(psi);
-                WaitForFile(Project + ".s19", 1500);
-                Process.GetCurrentProcess().Close();
+                using (Process Converter = Process.Start(psi))
+                {
+                    WaitForFile(Project + ".s19", 1500);
+                    if (!Converter.WaitForExit(1500) || Converter.ExitCode != 0 || !File.Exists(Project + ".s19"))
+                        return "The converter could not make " + Project + ".s19.";
+                }
             }
             catch (System.ComponentModel.Win32Exception ex)
             {

@@ -12,6 +12,9 @@ namespace ST7_Programmer
         static ConfigParamsPersistence()
         {
             mBinFmt = new BinaryFormatter();
+            // A configuration file may come from another party, so only this program's own
+            // serializable types are read from it.
+            mBinFmt.Binder = new ConfigTypesBinder();
             mDirectoryPath = null;
             mDirectoryPath = new DirectoryInfo("Data\\").FullName;
         }
@@ -25,13 +28,13 @@ namespace ST7_Programmer
         {
             if (Filename == null)
                 Filename = mDirectoryPath + CfgParHld.mConfigName + ".cfg";
-            FileStream mFile = new FileStream(Filename, FileMode.OpenOrCreate);
+            FileStream mFile = null;
             try
             {
+                mFile = new FileStream(Filename, FileMode.Create);
                 mBinFmt.Serialize(mFile, CfgParHld);
-                mFile.Close();
             }
-            catch (ArgumentNullException e)
+            catch (Exception e) when (e is ArgumentNullException || e is IOException || e is UnauthorizedAccessException)
             {
                 string strMsg = "Error opening/creating the file " + Filename;
                 System.Windows.Forms.MessageBox.Show(strMsg, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
@@ -42,6 +45,11 @@ namespace ST7_Programmer
                 string strMsg = "Serialization error: " + e.Message;
                 System.Windows.Forms.MessageBox.Show(strMsg, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return null;
+            }
+            finally
+            {
+                if (mFile != null)
+                    mFile.Close();
             }
             return Filename;
         }
@@ -55,13 +63,13 @@ namespace ST7_Programmer
                 System.Windows.Forms.MessageBox.Show(strMsg, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return CfgParHld;
             }
-            FileStream mFile = new FileStream(Filename, FileMode.Open, FileAccess.Read);
+            FileStream mFile = null;
             try
             {
+                mFile = new FileStream(Filename, FileMode.Open, FileAccess.Read);
                 CfgParHld = (ConfigParamsHolder)mBinFmt.Deserialize(mFile);
-                mFile.Close();
             }
-            catch (ArgumentNullException e)
+            catch (Exception e) when (e is ArgumentNullException || e is IOException || e is UnauthorizedAccessException)
             {
                 string strMsg = "Error opening the file " + Filename;
                 System.Windows.Forms.MessageBox.Show(strMsg, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
@@ -71,7 +79,27 @@ namespace ST7_Programmer
                 string strMsg = "Reading error: " + e.Message + "\nFile " + Filename + " is of incorrect format or corrupted.";
                 System.Windows.Forms.MessageBox.Show(strMsg, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
             }
+            finally
+            {
+                if (mFile != null)
+                    mFile.Close();
+            }
             return CfgParHld;
+        }
+
+        /// <summary>
+        /// Binds only the serializable types of this program; any other type in a configuration
+        /// file is a format error.
+        /// </summary>
+        class ConfigTypesBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = typeof(ConfigParamsHolder).Assembly.GetType(typeName);
+                if (type == null || !type.IsSerializable)
+                    throw new System.Runtime.Serialization.SerializationException("Unexpected type " + typeName);
+                return type;
+            }
         }
     }
 
@@ -161,13 +189,15 @@ namespace ST7_Programmer
 			mDurationSettings.mSupFrostTimeLimit = SupFrsTimeLim;
 			mDefrostTempLimIfTmStart = DefrsTmpLimIfTmSt;
 			mDefrostTempLimIfTmEnd = DefrsTmpLimIfTmEnd;
+            mColdAlarmTemp = ColdAlarmTmp;
+            mHotAlarmTemp = HotAlarmTmp;
             mHardwareVerID = 1;
         }
 
         public bool Equals(ConfigParamsHolder CfgParHld)
         {
-            bool bCondenserConfigEquals = mCondenserConfig != null && CfgParHld.mCondenserConfig != null
-                && mCondenserConfig.Equals(CfgParHld.mCondenserConfig);
+            bool bCondenserConfigEquals = mCondenserConfig == null ? CfgParHld.mCondenserConfig == null
+                : CfgParHld.mCondenserConfig != null && mCondenserConfig.Equals(CfgParHld.mCondenserConfig);
             bool bRoutinesEnablersEqual = mRoutineEnablers.Equals(CfgParHld.mRoutineEnablers);
             bool bVoltageSettingsEqual = VoltageSettings.Equals(CfgParHld.VoltageSettings);
             bool bVoltDisconnEqual = VoltageSettings.Equals(CfgParHld.VoltageSettings);
@@ -177,8 +207,21 @@ namespace ST7_Programmer
             bool bSummarySettingsEqual = SummarySettings.Equals(CfgParHld.SummarySettings);
             bool bFreqSettingsEqual = FreqSettings.Equals(CfgParHld.FreqSettings);
             bool bProductSettingsEqual = ProductSettings.Equals(CfgParHld.ProductSettings);
+            bool bTemperatureSettingsEqual = TemperatureSettings.Equals(CfgParHld.TemperatureSettings);
+            // The settings that stand in this struct itself and in none of the groups above.
+            bool bOwnSettingsEqual = mCelcius_Fahrenheit == CfgParHld.mCelcius_Fahrenheit && mColdAlarmTemp == CfgParHld.mColdAlarmTemp &&
+                mColdAlarmHyst == CfgParHld.mColdAlarmHyst && mHotAlarmTemp == CfgParHld.mHotAlarmTemp && mHotAlarmHyst == CfgParHld.mHotAlarmHyst &&
+                mDefrostStartTemp == CfgParHld.mDefrostStartTemp && mDefrostEndTemp == CfgParHld.mDefrostEndTemp &&
+                mDefrostTempLimIfTmStart == CfgParHld.mDefrostTempLimIfTmStart && mDefrostTempLimIfTmEnd == CfgParHld.mDefrostTempLimIfTmEnd &&
+                mMaxPotTempSet == CfgParHld.mMaxPotTempSet && mMinPotTempSet == CfgParHld.mMinPotTempSet && mTempDifferential == CfgParHld.mTempDifferential &&
+                mEnableColdTmpAlarm == CfgParHld.mEnableColdTmpAlarm && mEnableHotTmpAlarm == CfgParHld.mEnableHotTmpAlarm &&
+                mDefrostFanAlwaysOn == CfgParHld.mDefrostFanAlwaysOn && mSetDefrostEnableTemp == CfgParHld.mSetDefrostEnableTemp &&
+                mEnableDefrsStarTime == CfgParHld.mEnableDefrsStarTime && mStartWithTemp == CfgParHld.mStartWithTemp && mEndWithTemp == CfgParHld.mEndWithTemp &&
+                mProductCatID == CfgParHld.mProductCatID && mHardwareVerID == CfgParHld.mHardwareVerID && mCustomerID == CfgParHld.mCustomerID &&
+                DefrostStartTimeType == CfgParHld.DefrostStartTimeType && mFlag_F == CfgParHld.mFlag_F;
             bool bRes = bCondenserConfigEquals && bRoutinesEnablersEqual && bVoltageSettingsEqual && bVoltDisconnEqual && bDurationSettingsEqual &&
-                 bBinarySettingsEqual && bFA01SettingsEqual && bSummarySettingsEqual && bFreqSettingsEqual && bProductSettingsEqual;
+                 bBinarySettingsEqual && bFA01SettingsEqual && bSummarySettingsEqual && bFreqSettingsEqual && bProductSettingsEqual &&
+                 bTemperatureSettingsEqual && bOwnSettingsEqual;
             return bRes;
         }
 
@@ -334,7 +377,8 @@ namespace ST7_Programmer
                 mCenterPoint == CfgBinSet.mCenterPoint && mDefrostAbsoluteTemp == CfgBinSet.mDefrostAbsoluteTemp && mEnableSecondTempProbe == CfgBinSet.mEnableSecondTempProbe &&
                 mEnableDefrostEmergyMode == CfgBinSet.mEnableDefrostEmergyMode && mEnableDefrostDuringPrb1FltMode == CfgBinSet.mEnableDefrostDuringPrb1FltMode &&
                 mEnableDefrostDuringPrb2FltMode == CfgBinSet.mEnableDefrostDuringPrb2FltMode && mEnableTempDefrostDuringPullDown == CfgBinSet.mEnableTempDefrostDuringPullDown &&
-                mEnableAuxOnHeaterOn == CfgBinSet.mEnableAuxOnHeaterOn;
+                mEnableAuxOnHeaterOn == CfgBinSet.mEnableAuxOnHeaterOn && mEnableProbe1FaultDetection == CfgBinSet.mEnableProbe1FaultDetection &&
+                mEnableProbe2FaultDetection == CfgBinSet.mEnableProbe2FaultDetection && mEnableFreqCtrl == CfgBinSet.mEnableFreqCtrl;
         }
 
         public Boolean mEnableFreqCtrl { get; set; }
@@ -473,6 +517,7 @@ namespace ST7_Programmer
         public bool Equals(ConfigFA01Settings CfgFA01Set)
         {
             bool bRes = mEvapFanCycleOnTime == CfgFA01Set.mEvapFanCycleOnTime && mEvapFanCycleOffTime == CfgFA01Set.mEvapFanCycleOffTime &&
+            mHighVoltBlindTimeEnable == CfgFA01Set.mHighVoltBlindTimeEnable && mLowVoltBlindTimeEnable == CfgFA01Set.mLowVoltBlindTimeEnable &&
             mHighVoltBlindTime == CfgFA01Set.mHighVoltBlindTime && mLowVoltBlindTime == CfgFA01Set.mLowVoltBlindTime &&
             mMark0_CutInTemp == CfgFA01Set.mMark0_CutInTemp&& mMark1_CutInTemp == CfgFA01Set.mMark1_CutInTemp &&
             mMark2_CutInTemp == CfgFA01Set.mMark2_CutInTemp&& mMark3_CutInTemp == CfgFA01Set.mMark3_CutInTemp &&
@@ -533,7 +578,9 @@ namespace ST7_Programmer
         {
             return mHighVoltDisconnect == CfgVoltSet.mHighVoltDisconnect && mLowVoltDisconnect == CfgVoltSet.mLowVoltDisconnect &&
                 mHighVoltReconnect == CfgVoltSet.mHighVoltReconnect && mLowVoltReconnect == CfgVoltSet.mLowVoltReconnect &&
-                mNominalMainsVoltage == CfgVoltSet.mNominalMainsVoltage && mAVRGLimit == CfgVoltSet.mAVRGLimit;
+                mNominalMainsVoltage == CfgVoltSet.mNominalMainsVoltage && mAVRGLimit == CfgVoltSet.mAVRGLimit &&
+                mHighVoltDisconnectEnable == CfgVoltSet.mHighVoltDisconnectEnable && mLowVoltDisconnectEnable == CfgVoltSet.mLowVoltDisconnectEnable &&
+                mHighVoltReconnectEnable == CfgVoltSet.mHighVoltReconnectEnable && mLowVoltReconnectEnable == CfgVoltSet.mLowVoltReconnectEnable;
         }
     }
 
@@ -551,7 +598,8 @@ namespace ST7_Programmer
         public bool Equals(ConfigFreqSettings CfgFreqSet)
         {
             return mFreqMin == CfgFreqSet.mFreqMin && mFreqMax == CfgFreqSet.mFreqMax &&
-                mFreqMin_HYS == CfgFreqSet.mFreqMin_HYS && mFreqMax_HYS == CfgFreqSet.mFreqMax_HYS;
+                mFreqMin_HYS == CfgFreqSet.mFreqMin_HYS && mFreqMax_HYS == CfgFreqSet.mFreqMax_HYS &&
+                mFreqMinEnable == CfgFreqSet.mFreqMinEnable && mFreqMaxEnable == CfgFreqSet.mFreqMaxEnable;
         }
     }
 

@@ -63,13 +63,15 @@ namespace ST7_Programmer
                     this.Hide();
                     BaseConfigForm baseForm = GetParamConfigForm(CfgParHld);
                     if (baseForm != null)
-                        baseForm.ShowDialog();
+                        using (baseForm)
+                            baseForm.ShowDialog();
                 }
                 catch (ArgumentException ex)
                 {
                     MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
+            saveFileDialog1.Dispose();
         }
 
         private void btnProceed_Click(object sender, EventArgs e)
@@ -93,7 +95,8 @@ namespace ST7_Programmer
                 this.Hide();
                 BaseConfigForm baseForm = GetParamConfigForm(CfgParHld);
                 if (baseForm != null)
-                    baseForm.ShowDialog();
+                    using (baseForm)
+                        baseForm.ShowDialog();
             }
         }
         /// <summary>

@@ -40,7 +40,10 @@ namespace ST7_Programmer
 
         private void BtnOK_Click(object sender, EventArgs e)
         {
-            // The ID cell must hold an integer, or int.Parse throws.
+            // Without a selected customer the dialog stays open. The ID cell must hold an integer,
+            // or int.Parse throws.
+            if (GrdCustomers.SelectedCells.Count < 2)
+                return;
             mCustomerID = int.Parse((string)GrdCustomers.SelectedCells[0].FormattedValue);
             mCustomerName = (string)GrdCustomers.SelectedCells[1].FormattedValue;
             this.Close();

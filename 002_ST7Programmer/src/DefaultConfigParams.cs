@@ -71,9 +71,7 @@ namespace ST7_Programmer
         public bool mTimeDelayEnable;
 
         /// <summary>
-        /// Compares field by field with exact equality, including the two float blind times.
-        /// mFreqnominal, mFreqnominal1, both MinCompOnTimeBefore fields, both Probe2Temp responses
-        /// and mTimeDelayEnable are not compared, so values that differ only there count as equal.
+        /// Compares every field with exact equality, including the two float blind times.
         /// This is an overload taking the struct by value and does not override object.Equals or
         /// GetHashCode.
         /// </summary>
@@ -97,7 +95,12 @@ namespace ST7_Programmer
                     this.mPreDefrostDelay == CfgDurSet.mPreDefrostDelay && this.mCompDoorOpenPercistanceTime == CfgDurSet.mCompDoorOpenPercistanceTime &&
                     this.mCompDoorClosePercistanceTime == CfgDurSet.mCompDoorClosePercistanceTime && this.mRel2DoorOpenPercistanceTime == CfgDurSet.mRel2DoorOpenPercistanceTime &&
                     this.mRel2DoorClosePercistanceTime == CfgDurSet.mRel2DoorClosePercistanceTime && this.mRel3DoorOpenPercistanceTime == CfgDurSet.mRel3DoorOpenPercistanceTime &&
-                    this.mRel3DoorClosePercistanceTime == CfgDurSet.mRel3DoorClosePercistanceTime && this.mTimeDelayBetweenLoads == CfgDurSet.mTimeDelayBetweenLoads);
+                    this.mRel3DoorClosePercistanceTime == CfgDurSet.mRel3DoorClosePercistanceTime && this.mTimeDelayBetweenLoads == CfgDurSet.mTimeDelayBetweenLoads &&
+                    this.mFreqnominal == CfgDurSet.mFreqnominal && this.mFreqnominal1 == CfgDurSet.mFreqnominal1 &&
+                    this.mMinCompOnTimeBeforeTimedDefrost == CfgDurSet.mMinCompOnTimeBeforeTimedDefrost &&
+                    this.mMinCompOnTimeBeforeTempDefrost == CfgDurSet.mMinCompOnTimeBeforeTempDefrost &&
+                    this.mProbe2TempLowResponse == CfgDurSet.mProbe2TempLowResponse && this.mProbe2TempHighResponse == CfgDurSet.mProbe2TempHighResponse &&
+                    this.mTimeDelayEnable == CfgDurSet.mTimeDelayEnable);
         }
     }
 
@@ -466,7 +469,7 @@ namespace ST7_Programmer
             if (mCustomerName == "NORBEREN")
             {
                 mBinarySettings.mEnableVoltProtect = true;
-                mVoltageSettings.mNominalMainsVoltage = 230;
+                mVoltageSettings.mNominalMainsVoltage = 115;
                 mVoltageSettings.mHighVoltDisconnect = 145;
                 mVoltageSettings.mHighVoltReconnect = 140;
                 mVoltageSettings.mLowVoltDisconnect = 90;

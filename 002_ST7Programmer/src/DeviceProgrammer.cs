@@ -98,12 +98,12 @@ namespace ST7_Programmer
             string Arguments = String.Format("\"{0}.s19\" {1} {2} {3} {4}", Project.Replace("\"", ""), mUSB_Port,
                 mOptionsWord, SecureCode, MicroName);
 
+            Process FlashLoader;
             try
             {
                 var processStartInfo = new ProcessStartInfo("FlashLoader.exe", Arguments) { WindowStyle = ProcessWindowStyle.Hidden };
-                // Process.Start does not wait. Completion is detected only by StatusLog.txt
-                // appearing.
-                Process.Start(processStartInfo);
+                // Process.Start does not wait; the loader's exit is waited for below.
+                FlashLoader = Process.Start(processStartInfo);
                 Thread.Sleep(500);
             }
             catch (System.ComponentModel.Win32Exception e)
@@ -122,7 +122,10 @@ namespace ST7_Programmer
                 return "Invalid PATH environment variable or FlashLoader.exe missing.";
             }
 
-            // Waits up to 15 s for the loader's log.
+            // The image is deleted once this returns, so the loader is waited for until it exits;
+            // then its log is waited for up to 15 s.
+            using (FlashLoader)
+                FlashLoader.WaitForExit();
             return CheckIfErrorLogPresent(15000);
         }
 
@@ -135,8 +138,7 @@ namespace ST7_Programmer
             string FaultLog = null;
             string FileName = "StatusLog.txt";
 
-            // This polls every 100 ms, about 150 checks for 15000, and ignores whether the loader
-            // exited. A leftover StatusLog.txt would be read at once.
+            // This polls every 100 ms, about 150 checks for 15000. A leftover StatusLog.txt would be read at once.
             for (int i = 0; i < TimeOut; i = i + 100)
             {
                 if (File.Exists(FileName))
@@ -175,9 +177,9 @@ namespace ST7_Programmer
             // index 3 and port 10.
             char[] ch = "123456789".ToCharArray();
 
-            try
+            foreach (var ComPort in COMPortList)
             {
-                foreach (var ComPort in COMPortList)
+                try
                 {
                     var serial = new SerialPort(ComPort);
                     serial.Open();
@@ -193,28 +195,24 @@ namespace ST7_Programmer
                     if (USB_Port > 0)
                         break;
                 }
-            }
-            catch (IOException e)
-            {
-                // Any failure to open a port ends the scan, so ports listed after it are not tried
-                // and 0 is returned.
-                MessageBox.Show("Invalid state: " + e.Message);
-                return USB_Port;
-            }
-            catch (System.ComponentModel.Win32Exception e)
-            {
-                MessageBox.Show("Error: " + e.Message);
-                return USB_Port;
-            }
-            catch (System.InvalidOperationException e)
-            {
-                MessageBox.Show("Invalid operation: " + e.Message);
-                return USB_Port;
-            }
-            catch (UnauthorizedAccessException e)
-            {
-                MessageBox.Show("Access denied: " + e.Message);
-                return USB_Port;
+                // A port that fails to open is shown and skipped, so the ports listed after it
+                // are still tried.
+                catch (IOException e)
+                {
+                    MessageBox.Show("Invalid state: " + e.Message);
+                }
+                catch (System.ComponentModel.Win32Exception e)
+                {
+                    MessageBox.Show("Error: " + e.Message);
+                }
+                catch (System.InvalidOperationException e)
+                {
+                    MessageBox.Show("Invalid operation: " + e.Message);
+                }
+                catch (UnauthorizedAccessException e)
+                {
+                    MessageBox.Show("Access denied: " + e.Message);
+                }
             }
             return USB_Port;
         }

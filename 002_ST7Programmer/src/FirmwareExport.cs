@@ -73,7 +73,10 @@ namespace ST7_Programmer
                                                 MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
+                {
                     MessageBox.Show("The compiled code could not be generated.\nThis could be either the encrypted code is missing or not in the correct format\n\nSorry for the inconvenience", "Generating Executable File", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return null;
+                }
 
                 //if the user is the developer then the generated asm file will be saved as well in the same place
                 if (MainForm.SuperUser == "Almedor" && MainForm.KeepSourceCode)
@@ -133,13 +136,14 @@ namespace ST7_Programmer
                 return null;
             String filename = mSaveFD.FileName;
             Basename = ExtractBasename(filename, ".s19");
-            // Longer names are cut to 16 characters in the path as well. For example,
-            // "ABCDEFGHIJKLMNOPQR.s19" becomes "ABCDEFGHIJKLMNOP.s19".
+            // Longer names are cut to 16 characters in the file name as well, but not in the
+            // folders. For example, "ABCDEFGHIJKLMNOPQR.s19" becomes "ABCDEFGHIJKLMNOP.s19".
             if (Basename.Length > 16)
             {
                 String oldbasename = Basename;
                 Basename = Basename.Substring(0, 16);
-                filename = filename.Replace(oldbasename, Basename);
+                String directory = ExtractDirectory(filename);
+                filename = directory + filename.Substring(directory.Length).Replace(oldbasename, Basename);
             }
             return filename;
         }

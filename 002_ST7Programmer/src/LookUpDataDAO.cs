@@ -22,9 +22,10 @@ namespace ST7_Programmer
         {
             // FileMode.Create truncates any existing file, so the whole map is rewritten on every
             // save.
-            FileStream mFileStream = new FileStream("ConfigLookUp.dat", FileMode.Create);
+            FileStream mFileStream = null;
             try
             {
+                mFileStream = new FileStream("ConfigLookUp.dat", FileMode.Create);
                 string CFP=null;
                 BinaryWriter mWriter = new BinaryWriter(mFileStream);
                 foreach (string firmwarename in CfgMap.Keys)
@@ -44,11 +45,16 @@ namespace ST7_Programmer
                 MessageBox.Show(AE.Message,"",MessageBoxButtons.OK,MessageBoxIcon.Warning);
                 return false;
             }
-            catch (IOException IOE)
+            catch (Exception IOE) when (IOE is IOException || IOE is UnauthorizedAccessException)
             {
                 String message = "Error writing to file ConfigLookUp.dat: " + IOE.Message;
                 MessageBox.Show(message, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
+            }
+            finally
+            {
+                if (mFileStream != null)
+                    mFileStream.Close();
             }
             return true;
         }
@@ -92,6 +98,10 @@ namespace ST7_Programmer
                 String message = "Error reading from file ConfigLookUp.dat: " + IOE.Message;
                 MessageBox.Show(message, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
+            finally
+            {
+                mFileStream.Close();
+            }
 
             return mMap;
         }
@@ -103,9 +113,10 @@ namespace ST7_Programmer
             // therefore yields 3 entries.
             Dictionary<short, byte[]> mVoltageLookUp = new Dictionary<short, byte[]>();
 
+            FileStream mFileStream = null;
             try
             {
-                FileStream mFileStream = new FileStream("VoltageLookUp.dat", FileMode.Open, FileAccess.Read);
+                mFileStream = new FileStream("VoltageLookUp.dat", FileMode.Open, FileAccess.Read);
                 BinaryReader mReader = new BinaryReader(mFileStream);
                 while (mReader.BaseStream.Position < mFileStream.Length)
                 {
@@ -132,6 +143,11 @@ namespace ST7_Programmer
                 String message = "Error reading from file VoltageLookUp.dat: " + IOE.Message;
                 MessageBox.Show(message, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
+            finally
+            {
+                if (mFileStream != null)
+                    mFileStream.Close();
+            }
             return mVoltageLookUp;
         }
 
@@ -142,9 +158,10 @@ namespace ST7_Programmer
             // Each record is 6 bytes: a 4-byte Single key followed by an Int16 value.
             Dictionary<float, short> mTemperatureLookUp = new Dictionary<float, short>();
 
+            FileStream mFileStream = null;
             try
             {
-                FileStream mFileStream = new FileStream("TemperatureLookUp.dat", FileMode.Open, FileAccess.Read);
+                mFileStream = new FileStream("TemperatureLookUp.dat", FileMode.Open, FileAccess.Read);
                 BinaryReader mReader = new BinaryReader(mFileStream);
                 while (mReader.BaseStream.Position < mFileStream.Length)
                 {
@@ -170,6 +187,11 @@ namespace ST7_Programmer
             {
                 String message = "Error reading from file TemperatureLookUp.dat: " + IOE.Message;
                 MessageBox.Show(message, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                if (mFileStream != null)
+                    mFileStream.Close();
             }
             return mTemperatureLookUp;
         }

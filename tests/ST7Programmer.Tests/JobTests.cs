@@ -151,6 +151,9 @@ namespace ST7_Programmer.Tests
             Directory.CreateDirectory(Dir);
             string S19 = Path.Combine(Dir, "Fw5.s19");
             File.Delete(S19);
+            // Files left by an earlier run must not reach the image.
+            File.WriteAllText("SMC_GEN_01.obj", "STALE");
+            File.WriteAllText("SMC_GEN_01.cod", "STALE");
             FA01_ParamConfigForm editor = new FA01_ParamConfigForm(SaveNew("Job5"), 0);
             editor.Show();
             using (Dialogs dialogs = new Dialogs { FileName = S19 })
@@ -161,7 +164,7 @@ namespace ST7_Programmer.Tests
             editor.Close();
 
             string Image = File.ReadAllText(S19);
-            Assert.Contains("HVD_L                 EQU 145", Image);
+            Assert.Contains("HVD_L                 EQU 34", Image);
             Assert.Contains("ENABLE_VOLT_PROTECT   EQU 1", Image);
             Assert.Contains("ENABLE_DEFROST        EQU 0", Image);
             Assert.Contains("FW_CHAR_01            EQU 'F'", Image);
@@ -182,11 +185,26 @@ namespace ST7_Programmer.Tests
             using (Dialogs dialogs = new Dialogs())
             {
                 Dialogs.Find<Button>(selection, "btnProceed").PerformClick();
-                selection.Close();
                 Assert.Single(dialogs.Messages);
                 Assert.Contains("into ST7FOXF1 on port 1, options word 57336", dialogs.Messages[0]);
             }
             Assert.False(File.Exists("SMC_GEN_01.s19"));
+
+            // A port that can't be opened, listed before the keyfob's, is passed over.
+            File.WriteAllText("/dev/ttyUSB0", "");
+            try
+            {
+                using (Dialogs dialogs = new Dialogs())
+                {
+                    Dialogs.Find<Button>(selection, "btnProceed").PerformClick();
+                    Assert.Contains(dialogs.Messages, Message => Message.Contains("on port 1"));
+                }
+            }
+            finally
+            {
+                File.Delete("/dev/ttyUSB0");
+            }
+            selection.Close();
         }
 
         [Fact]

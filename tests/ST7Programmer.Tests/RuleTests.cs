@@ -26,18 +26,19 @@ namespace ST7_Programmer.Tests
             ConfigParamsHolder CfgParHld = MainForm.NewConfiguration();
             CfgParHld.mVoltageSettings.mHighVoltDisconnectEnable = true;
             CfgParHld.mVoltageSettings.mLowVoltReconnectEnable = true;
+            // NORBEREN's preset is for 115 V mains.
             Dictionary<string, string> map = ParamsMap(CfgParHld);
+            Assert.Equal(new[] { "1", "34" }, new[] { map["HVD_H_GENERIC"], map["HVD_L_GENERIC"] });
+            Assert.Equal(new[] { "0", "233" }, new[] { map["AVRGLIMIT_H"], map["AVRGLIMIT_L"] });
+
+            CfgParHld.mVoltageSettings.mNominalMainsVoltage = 230;
+            map = ParamsMap(CfgParHld);
             Assert.Equal(new[] { "0", "145" }, new[] { map["HVD_H_GENERIC"], map["HVD_L_GENERIC"] });
             Assert.Equal(new[] { "255", "255" }, new[] { map["HVR_H_GENERIC"], map["HVR_L_GENERIC"] });
             Assert.Equal(new[] { "0", "0" }, new[] { map["LVD_H_GENERIC"], map["LVD_L_GENERIC"] });
             Assert.Equal(new[] { "0", "93" }, new[] { map["LVR_H_GENERIC"], map["LVR_L_GENERIC"] });
             // (140 + 93) / 2 = 116.5, rounded half to even.
             Assert.Equal(new[] { "0", "116" }, new[] { map["AVRGLIMIT_H"], map["AVRGLIMIT_L"] });
-
-            CfgParHld.mVoltageSettings.mNominalMainsVoltage = 115;
-            map = ParamsMap(CfgParHld);
-            Assert.Equal(new[] { "1", "34" }, new[] { map["HVD_H_GENERIC"], map["HVD_L_GENERIC"] });
-            Assert.Equal(new[] { "0", "233" }, new[] { map["AVRGLIMIT_H"], map["AVRGLIMIT_L"] });
         }
 
         [Fact]
@@ -147,7 +148,32 @@ namespace ST7_Programmer.Tests
             loaded.mFA01Settings.mMark3_CutOutTemp = 1.5f;
             Assert.False(loaded.Equals(CfgParHld));
             CfgParHld.mCondenserConfig = null;
-            Assert.False(CfgParHld.Equals(CfgParHld));
+            Assert.True(CfgParHld.Equals(CfgParHld));
+            loaded = CfgParHld;
+            loaded.mCelcius_Fahrenheit = 1;
+            Assert.False(loaded.Equals(CfgParHld));
+            loaded = CfgParHld;
+            loaded.mTemperatureSettings.mHotAlarmTemp = 8f;
+            Assert.False(loaded.Equals(CfgParHld));
+            ConfigDurationSettings Durations = CfgParHld.mDurationSettings;
+            Durations.mProbe2TempLowResponse = 30;
+            Assert.False(Durations.Equals(CfgParHld.mDurationSettings));
+        }
+
+        [Fact]
+        public void ConfigParamsPersistence_ReportsAFolderThatIsMissingAndAFileOfAnotherType()
+        {
+            string Other = Path.GetFullPath("Other.cfg");
+            using (FileStream file = new FileStream(Other, FileMode.Create))
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(file, new List<int> { 1 });
+            using (Dialogs dialogs = new Dialogs())
+            {
+                Assert.Null(ConfigParamsPersistence.SaveConfig(MainForm.NewConfiguration(), Path.GetFullPath("NoSuchFolder/X.cfg")));
+                Assert.Null(ConfigParamsPersistence.GetConfig(Other).mConfigName);
+                Assert.Equal(2, dialogs.Messages.Count);
+                Assert.StartsWith("Error opening/creating the file ", dialogs.Messages[0]);
+                Assert.EndsWith("File " + Other + " is of incorrect format or corrupted.", dialogs.Messages[1]);
+            }
         }
 
         [Fact]
