@@ -212,9 +212,9 @@ namespace ST7_Programmer
             string filespeclist = Project + ".obj," + Project + ".cod,;";
             try
             {
-                // For project "X" the argument is "X.obj,X.cod,;".
                 // Removes an old .cod first, so that a stale one is never converted.
                 File.Delete(Project + ".cod");
+                // For project "X" the argument is "X.obj,X.cod,;".
                 ProcessStartInfo psi = new ProcessStartInfo("lyn.exe", string.Format("{0}.obj,{0}.cod,;", Project));
                 psi.WindowStyle = ProcessWindowStyle.Hidden;
                 using (Process Linker = Process.Start(psi))

@@ -138,7 +138,8 @@ namespace ST7_Programmer
             string FaultLog = null;
             string FileName = "StatusLog.txt";
 
-            // This polls every 100 ms, about 150 checks for 15000. A leftover StatusLog.txt would be read at once.
+            // This polls every 100 ms, about 150 checks for 15000. A leftover StatusLog.txt would
+            // be read at once.
             for (int i = 0; i < TimeOut; i = i + 100)
             {
                 if (File.Exists(FileName))
