@@ -172,12 +172,8 @@ namespace ST7_Programmer
                 File.Delete(ObjFile);
                 ProcessStartInfo psi = new ProcessStartInfo("asm.exe", Filename);
                 psi.WindowStyle = ProcessWindowStyle.Hidden;
-                using (Process Assembler = Process.Start(psi))
-                {
-                    WaitForFile(ObjFile, 3000);
-                    if (!Assembler.WaitForExit(3000) || Assembler.ExitCode != 0 || !File.Exists(ObjFile))
-                        return "The assembler could not assemble " + Filename + ".";
-                }
+                if (!RunTool(psi, ObjFile, 3000))
+                    return "The assembler could not assemble " + Filename + ".";
             }
             catch (System.ComponentModel.Win32Exception ex)
             {
@@ -217,12 +213,8 @@ namespace ST7_Programmer
                 // For project "X" the argument is "X.obj,X.cod,;".
                 ProcessStartInfo psi = new ProcessStartInfo("lyn.exe", string.Format("{0}.obj,{0}.cod,;", Project));
                 psi.WindowStyle = ProcessWindowStyle.Hidden;
-                using (Process Linker = Process.Start(psi))
-                {
-                    WaitForFile(Project + ".cod", 1500);
-                    if (!Linker.WaitForExit(1500) || Linker.ExitCode != 0 || !File.Exists(Project + ".cod"))
-                        return "The linker could not link " + Project + ".obj.";
-                }
+                if (!RunTool(psi, Project + ".cod", 1500))
+                    return "The linker could not link " + Project + ".obj.";
 
                 // Removes the old image first; otherwise WaitForFile would find the stale .s19 and
                 // return at once.
@@ -232,12 +224,8 @@ namespace ST7_Programmer
                 // Generate object file for programmer
                 psi = new ProcessStartInfo("obsend.exe", string.Format("{0}.cod,f,{0}.s19,s", Project));
                 psi.WindowStyle = ProcessWindowStyle.Hidden;
-                using (Process Converter = Process.Start(psi))
-                {
-                    WaitForFile(Project + ".s19", 1500);
-                    if (!Converter.WaitForExit(1500) || Converter.ExitCode != 0 || !File.Exists(Project + ".s19"))
-                        return "The converter could not make " + Project + ".s19.";
-                }
+                if (!RunTool(psi, Project + ".s19", 1500))
+                    return "The converter could not make " + Project + ".s19.";
             }
             catch (System.ComponentModel.Win32Exception ex)
             {
@@ -298,6 +286,18 @@ namespace ST7_Programmer
                 return "Permission issue: " + ex.Message;
             }
             return null;
+        }
+        /// <summary>
+        /// Runs one tool of the toolchain. True when OutputFile appeared and the tool exited with
+        /// code 0, each waited for up to TimeOut ms.
+        /// </summary>
+        private bool RunTool(ProcessStartInfo psi, string OutputFile, int TimeOut)
+        {
+            using (Process Tool = Process.Start(psi))
+            {
+                WaitForFile(OutputFile, TimeOut);
+                return Tool.WaitForExit(TimeOut) && Tool.ExitCode == 0 && File.Exists(OutputFile);
+            }
         }
         /// <summary>
         /// Polls every 100 ms and returns after TimeOut ms whether or not the file exists; e.g.
