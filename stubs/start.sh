@@ -7,7 +7,7 @@
 #   stubs/start.sh test        run the tests with the keyfob stand-in in place
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
-out=$root/002_ST7Programmer/bin/Debug/net48
+out=$root/ST7_Programmer/bin/Debug/net48
 dotnet build "$root/ST7Programmer.sln" -nologo -v q
 cp "$root"/stubs/asm.exe "$root"/stubs/lyn.exe "$root"/stubs/obsend.exe "$root"/stubs/FlashLoader.exe "$root/stubs/SMC_GEN_01.dat" "$out/"
 gcc -shared -fPIC -o "$root/stubs/keyfob.so" "$root/stubs/keyfob.c" -ldl
