@@ -22,9 +22,6 @@ namespace ST7_Programmer
         /// </summary>
         public AsmCodeProcessor(ConfigParamsHolder CfgParHld)
         {
-            short CondCutOff = CfgParHld.mCondenserConfig.CondenseCutOffTemp;
-            short CondCutIn = CfgParHld.mCondenserConfig.CondenseCutInTemp;
-
             mDevParCfg = new DeviceParamConfig(CfgParHld.mMaxPotTempSet, CfgParHld.mMinPotTempSet, CfgParHld.mTempDifferential, 
                 CfgParHld.mBinarySettings, CfgParHld.mTemperatureSettings, CfgParHld.mVoltageSettings, CfgParHld.mFA01Settings);
             mDevParCfg.FirmwareVersion = CfgParHld.mFirmwareVersion.ToCharArray();
@@ -59,8 +56,6 @@ namespace ST7_Programmer
         /// </summary>
         public string AssembleAndCompileAsmCode(int ProductID, int HardRevision, int CustomerID)
         {
-            char[] delimiters = new char[] { '|' };
-
             string entry = AsmCodeDAO.GetProject(ProductID, CustomerID);
             if (string.IsNullOrEmpty(entry)) return null;
 
@@ -205,7 +200,6 @@ namespace ST7_Programmer
         /// </summary>
         public string LinkObjectFiles(string Project)
         {
-            string filespeclist = Project + ".obj," + Project + ".cod,;";
             try
             {
                 // Removes an old .cod first, so that a stale one is never converted.
@@ -306,7 +300,6 @@ namespace ST7_Programmer
         private void WaitForFile(string Filename, int TimeOut)
         {
             int space = 0;
-            space = 0;
             while (!File.Exists(Filename))
             {
                 if (space >= TimeOut)

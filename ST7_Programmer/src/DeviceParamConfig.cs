@@ -13,7 +13,7 @@ namespace ST7_Programmer
     {
         #region "private members"
 
-        // Volatge-related settings
+        // Voltage-related settings
         private byte[] mHighVoltDisconnect;
         private byte[] mLowVoltDisconnect;
         private byte[] mHighVoltReconnect;
@@ -62,10 +62,7 @@ namespace ST7_Programmer
         /// </summary>
         private char[] mFirmwareVersion = new String(' ', 16).ToCharArray();
 
-        // Binaary settings from BinarySettings class
-        private ConfigVoltageSettings CfgVoltSet;
-        private ConfigParamsHolder mCfgParHld;
-
+        // Binary settings from BinarySettings class
         private ConfigFA01Settings mFA01Settings;
         private ConfigBinarySettings mBinarySettings;
         private ConfigDurationSettings mDurationSettings;
@@ -79,9 +76,9 @@ namespace ST7_Programmer
 
         /// <summary>
         /// The three assignments must stay ahead of TranslateTemperatures, because that method
-        /// writes into mTemperatureSettings and mFA01Settings. Those are the caller's CfgTempSet
-        /// and CfgFA01Set objects, so each source value is read and overwritten in place. Building
-        /// a second DeviceParamConfig from the same objects translates already translated values.
+        /// writes the translated values into mTemperatureSettings and mFA01Settings. The settings
+        /// are structs, so these are copies and the caller's CfgTempSet and CfgFA01Set keep their
+        /// untranslated values.
         /// </summary>
         public DeviceParamConfig(short MaxPotTmp, short MinPotTmp, short TempDiff, ConfigBinarySettings CfgBinSet, ConfigTemperatureSettings CfgTempSet, ConfigVoltageSettings CfgVoltSet, ConfigFA01Settings CfgFA01Set)
         {
@@ -258,8 +255,6 @@ namespace ST7_Programmer
             lAsmParams.Add("DEFROST_DURATION_GENERIC", String.Empty + mDurationSettings.mDefrostDuration);
             lAsmParams.Add("MIN_DEFROST_DURATION_MIN_GENERIC", String.Empty + mDurationSettings.mMinimumDefrostDuration);
             lAsmParams.Add("MIN_DURATION_BETWEEN_DEF_GENERIC", String.Empty + mDurationSettings.mMinimumDurationBetweenDefrostCycles);
-
-            String Test = String.Empty + mTemperatureSettings.mDefrostStartTemp;
 
             lAsmParams.Add("DEFROST_START_TEMPERATURE_GENERIC", String.Empty + mTemperatureSettings.mDefrostStartTemp);
             lAsmParams.Add("DEFROST_END_TEMPERATURE_GENERIC", String.Empty + mTemperatureSettings.mDefrostEndTemp);
@@ -448,9 +443,8 @@ namespace ST7_Programmer
 
         public void TranslateVoltages(ConfigVoltageSettings CfgVoltSet)
         {
-            // TranslateVoltages changes the caller's ConfigVoltageSettings in place. At a nominal
-            // 115 V all four thresholds are doubled, so 130 becomes 260. A second call on the same
-            // object doubles them again, so call it once per settings object. The test is exact
+            // CfgVoltSet is a copy of the caller's settings, which stay as they are. At a nominal
+            // 115 V all four thresholds are doubled, so 130 becomes 260. The test is exact
             // equality on 115; any other nominal leaves the values as they are.
             if (CfgVoltSet.mNominalMainsVoltage == 115)
             {
@@ -460,22 +454,9 @@ namespace ST7_Programmer
                 CfgVoltSet.mLowVoltReconnect *= 2f;
             }
 
-            float lHighVoltDisconnectLimit = 0;
-            float lHighVoltReconnectLimit = 0;
-            float lLowVoltDisconnectLimit = 0;
-            float lLowVoltReconnectLimit = 0;
-            float lAVRGLimit = 0;
-
-            lHighVoltDisconnectLimit = CfgVoltSet.mHighVoltDisconnect;
-            lHighVoltReconnectLimit = CfgVoltSet.mHighVoltReconnect;
-            lLowVoltDisconnectLimit = CfgVoltSet.mLowVoltDisconnect;
-            lLowVoltReconnectLimit = CfgVoltSet.mLowVoltReconnect;
-
             // The average limit is the midpoint of the two reconnect limits, not the disconnect
-            // limits. With reconnect limits of 250 and 190 it is (250 + 190) / 2 = 220. This value
-            // is also written back into the caller's mAVRGLimit.
-            lAVRGLimit = (lHighVoltReconnectLimit + lLowVoltReconnectLimit) / 2f;
-            CfgVoltSet.mAVRGLimit = lAVRGLimit;
+            // limits. With reconnect limits of 250 and 190 it is (250 + 190) / 2 = 220.
+            CfgVoltSet.mAVRGLimit = (CfgVoltSet.mHighVoltReconnect + CfgVoltSet.mLowVoltReconnect) / 2f;
 
             // Convert.ToInt16 rounds half to even, so 220.5 becomes 220 and 221.5 becomes 222. It
             // throws OverflowException outside the short range, which a doubled 115 V value can

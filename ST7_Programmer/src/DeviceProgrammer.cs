@@ -56,8 +56,6 @@ namespace ST7_Programmer
             if (MainForm.CustomerName == "Lordador")
                 SecureCode = "12345678";
 
-            ErrorLog = null;    // CLEAR THE ERROR LOG
-
             // CREATE THE CODE GENERATOR AND ASSEMBLE THE CUSTOM ASM FILE
             ACP = new AsmCodeProcessor(CfgParHld);
             // The name has no extension; the .asm and .s19 files share it. Null means generation
