@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
+using VellaLin.Model;
 
 namespace ST7_Programmer
 {
@@ -59,8 +60,8 @@ namespace ST7_Programmer
             string Project = "";
             switch (ProductID)
             {
-                case 1: // FCA
-                case 3: // FCV
+                case (int)ProductFamily.FCA:
+                case (int)ProductFamily.FCV:
                     if (CustomerID > 0 && CustomerID < mCustomers.Length) Project = mProjectsMap[mCustomers[CustomerID]];
                     break;
             }
@@ -75,7 +76,7 @@ namespace ST7_Programmer
             List<string> titles = new List<string>();
             switch (ProductID)
             {
-                case 1: // FCA
+                case (int)ProductFamily.FCA:
                     string filename = "";
                     if (CustomerID > 0 && CustomerID < mCustomers.Length) 
                         filename = GetProject(ProductID, CustomerID) + ".asm";
