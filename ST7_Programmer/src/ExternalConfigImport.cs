@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace ST7_Programmer
 {
-    //import a 'local' .co.xml based configuration. This would replace the old routine
+    //import a 'local' .cfg configuration file. This would replace the old routine
     //of import firmwares based on the ASM code
     internal class ExternalConfigImport
     {
