@@ -15,7 +15,6 @@ namespace ST7_Programmer
             // A configuration file may come from another party, so only this program's own
             // serializable types are read from it.
             mBinFmt.Binder = new ConfigTypesBinder();
-            mDirectoryPath = null;
             mDirectoryPath = new DirectoryInfo("Data\\").FullName;
         }
 
@@ -28,11 +27,11 @@ namespace ST7_Programmer
         {
             if (Filename == null)
                 Filename = mDirectoryPath + CfgParHld.mConfigName + ".cfg";
-            FileStream mFile = null;
+            FileStream stream = null;
             try
             {
-                mFile = new FileStream(Filename, FileMode.Create);
-                mBinFmt.Serialize(mFile, CfgParHld);
+                stream = new FileStream(Filename, FileMode.Create);
+                mBinFmt.Serialize(stream, CfgParHld);
             }
             catch (Exception e) when (e is ArgumentNullException || e is IOException || e is UnauthorizedAccessException)
             {
@@ -48,8 +47,8 @@ namespace ST7_Programmer
             }
             finally
             {
-                if (mFile != null)
-                    mFile.Close();
+                if (stream != null)
+                    stream.Close();
             }
             return Filename;
         }
@@ -63,11 +62,11 @@ namespace ST7_Programmer
                 System.Windows.Forms.MessageBox.Show(strMsg, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return CfgParHld;
             }
-            FileStream mFile = null;
+            FileStream stream = null;
             try
             {
-                mFile = new FileStream(Filename, FileMode.Open, FileAccess.Read);
-                CfgParHld = (ConfigParamsHolder)mBinFmt.Deserialize(mFile);
+                stream = new FileStream(Filename, FileMode.Open, FileAccess.Read);
+                CfgParHld = (ConfigParamsHolder)mBinFmt.Deserialize(stream);
             }
             catch (Exception e) when (e is ArgumentNullException || e is IOException || e is UnauthorizedAccessException)
             {
@@ -81,8 +80,8 @@ namespace ST7_Programmer
             }
             finally
             {
-                if (mFile != null)
-                    mFile.Close();
+                if (stream != null)
+                    stream.Close();
             }
             return CfgParHld;
         }
@@ -200,7 +199,6 @@ namespace ST7_Programmer
                 : CfgParHld.mCondenserConfig != null && mCondenserConfig.Equals(CfgParHld.mCondenserConfig);
             bool bRoutinesEnablersEqual = mRoutineEnablers.Equals(CfgParHld.mRoutineEnablers);
             bool bVoltageSettingsEqual = VoltageSettings.Equals(CfgParHld.VoltageSettings);
-            bool bVoltDisconnEqual = VoltageSettings.Equals(CfgParHld.VoltageSettings);
             bool bDurationSettingsEqual = DurationSettings.Equals(CfgParHld.DurationSettings);
             bool bBinarySettingsEqual = BinarySettings.Equals(CfgParHld.BinarySettings);
             bool bFA01SettingsEqual = FA01Settings.Equals(CfgParHld.FA01Settings);
@@ -219,7 +217,7 @@ namespace ST7_Programmer
                 mEnableDefrsStarTime == CfgParHld.mEnableDefrsStarTime && mStartWithTemp == CfgParHld.mStartWithTemp && mEndWithTemp == CfgParHld.mEndWithTemp &&
                 mProductCatID == CfgParHld.mProductCatID && mHardwareVerID == CfgParHld.mHardwareVerID && mCustomerID == CfgParHld.mCustomerID &&
                 DefrostStartTimeType == CfgParHld.DefrostStartTimeType && mFlag_F == CfgParHld.mFlag_F;
-            bool bRes = bCondenserConfigEquals && bRoutinesEnablersEqual && bVoltageSettingsEqual && bVoltDisconnEqual && bDurationSettingsEqual &&
+            bool bRes = bCondenserConfigEquals && bRoutinesEnablersEqual && bVoltageSettingsEqual && bDurationSettingsEqual &&
                  bBinarySettingsEqual && bFA01SettingsEqual && bSummarySettingsEqual && bFreqSettingsEqual && bProductSettingsEqual &&
                  bTemperatureSettingsEqual && bOwnSettingsEqual;
             return bRes;

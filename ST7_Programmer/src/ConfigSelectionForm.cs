@@ -44,20 +44,20 @@ namespace ST7_Programmer
 
         private void btnBrowse_Click(object sender, EventArgs e)
         {
-            OpenFileDialog saveFileDialog1 = new OpenFileDialog();
-            saveFileDialog1.Filter = "Configuration files (*.cfg)|*.cfg";
-            saveFileDialog1.RestoreDirectory = true;
-            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "Configuration files (*.cfg)|*.cfg";
+            openFileDialog.RestoreDirectory = true;
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // Only an ArgumentException from the import is shown to the operator; other
                 // exceptions propagate.
                 try
                 {
-                    ExternalConfigImport e2parXMLObj = new ExternalConfigImport(saveFileDialog1.FileName);
-                    ConfigParamsHolder CfgParHld = e2parXMLObj.Import();
+                    ExternalConfigImport configImport = new ExternalConfigImport(openFileDialog.FileName);
+                    ConfigParamsHolder CfgParHld = configImport.Import();
                     // The file name without ".cfg" replaces the imported name, so "Pump1.cfg"
                     // opens as "Pump1".
-                    string fileName = saveFileDialog1.SafeFileName.Replace(".cfg", "");
+                    string fileName = openFileDialog.SafeFileName.Replace(".cfg", "");
                     if(CfgParHld.mConfigName != fileName)
                         CfgParHld.mConfigName = fileName;
                     this.Hide();
@@ -71,18 +71,18 @@ namespace ST7_Programmer
                     MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
-            saveFileDialog1.Dispose();
+            openFileDialog.Dispose();
         }
 
         private void btnProceed_Click(object sender, EventArgs e)
         {
             if (GrdConfigInfo.Rows.Count == 0)
                 return;
-             string configName = null;         
+             string configPath = null;         
              // Column 1 holds the displayed name, which is the lookup key into mConfigMap.
              string ConfigName = (string)GrdConfigInfo.SelectedCells[1].FormattedValue;
-             mConfigMap.TryGetValue(ConfigName, out configName);
-             ConfigParamsHolder CfgParHld = ConfigParamsPersistence.GetConfig(configName);
+             mConfigMap.TryGetValue(ConfigName, out configPath);
+             ConfigParamsHolder CfgParHld = ConfigParamsPersistence.GetConfig(configPath);
              // The current customer replaces the stored one, so both programming and editing use
              // the logged-in customer.
              if (CfgParHld.mCustomerID != MainForm.CustomerID)

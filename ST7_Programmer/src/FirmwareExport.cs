@@ -46,24 +46,24 @@ namespace ST7_Programmer
 			
 			try
             {
-                FileInfo generatedASM = new FileInfo(generatedASMFileName + ".s19");
-                if (generatedASM.Exists)
+                FileInfo generatedS19 = new FileInfo(generatedASMFileName + ".s19");
+                if (generatedS19.Exists)
                 {
-                    FileInfo mFile = new FileInfo(FileName);
+                    FileInfo file = new FileInfo(FileName);
 
                     // FileInfo.MoveTo throws if the destination exists, so an older file is
                     // removed first. The step is skipped when the compiled file already has the
                     // chosen path.
-                    if (mFile.Exists && generatedASM.FullName != mFile.FullName)
+                    if (file.Exists && generatedS19.FullName != file.FullName)
                     {
                         // Deleting a read-only file raises UnauthorizedAccessException, so the
                         // attribute is cleared first.
-                        if ((mFile.IsReadOnly))
+                        if ((file.IsReadOnly))
                             File.SetAttributes(FileName, FileAttributes.Normal);
-                        mFile.Delete();
+                        file.Delete();
                     }
 
-                    generatedASM.MoveTo(mFile.FullName);
+                    generatedS19.MoveTo(file.FullName);
 					
 					//Also create the STP file for ST7 flash programmer tool
                     MPP_Project.CreateSTPFile(FileName.Replace(".s19", ".stp"));
@@ -81,19 +81,19 @@ namespace ST7_Programmer
                 //if the user is the developer then the generated asm file will be saved as well in the same place
                 if (MainForm.SuperUser == "Almedor" && MainForm.KeepSourceCode)
                 {
-                    FileInfo generatedASMasm = new FileInfo(generatedASMFileName + ".asm");
-                    if (generatedASMasm.Exists)
+                    FileInfo generatedAsm = new FileInfo(generatedASMFileName + ".asm");
+                    if (generatedAsm.Exists)
                     {
-                        FileInfo mFile = new FileInfo(FileName.Replace(".s19", ".asm"));
+                        FileInfo file = new FileInfo(FileName.Replace(".s19", ".asm"));
 
-                        if (mFile.Exists && generatedASMasm.FullName != mFile.FullName)
+                        if (file.Exists && generatedAsm.FullName != file.FullName)
                         {
-                            if ((mFile.IsReadOnly))
-                                File.SetAttributes(mFile.FullName, FileAttributes.Normal);
-                            mFile.Delete();
+                            if ((file.IsReadOnly))
+                                File.SetAttributes(file.FullName, FileAttributes.Normal);
+                            file.Delete();
                         }
 
-                        generatedASMasm.MoveTo(mFile.FullName);
+                        generatedAsm.MoveTo(file.FullName);
                     }
                 }
             }
@@ -127,14 +127,14 @@ namespace ST7_Programmer
         //is already another file with the same name there
         private static string ShowSaveFileDialog(ref string Basename)
         {
-            SaveFileDialog mSaveFD = new SaveFileDialog();
-            mSaveFD.Filter = "s19 files (*.s19)|*.s19";
-            mSaveFD.OverwritePrompt = true;
-            mSaveFD.RestoreDirectory = true;
-            mSaveFD.Title = "Name of .s19 file for firmware";
-            if (mSaveFD.ShowDialog() != DialogResult.OK)
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = "s19 files (*.s19)|*.s19";
+            saveFileDialog.OverwritePrompt = true;
+            saveFileDialog.RestoreDirectory = true;
+            saveFileDialog.Title = "Name of .s19 file for firmware";
+            if (saveFileDialog.ShowDialog() != DialogResult.OK)
                 return null;
-            String filename = mSaveFD.FileName;
+            String filename = saveFileDialog.FileName;
             Basename = ExtractBasename(filename, ".s19");
             // Longer names are cut to 16 characters in the file name as well, but not in the
             // folders. For example, "ABCDEFGHIJKLMNOPQR.s19" becomes "ABCDEFGHIJKLMNOP.s19".

@@ -22,23 +22,23 @@ namespace ST7_Programmer
         {
             // FileMode.Create truncates any existing file, so the whole map is rewritten on every
             // save.
-            FileStream mFileStream = null;
+            FileStream stream = null;
             try
             {
-                mFileStream = new FileStream("ConfigLookUp.dat", FileMode.Create);
-                string CFP=null;
-                BinaryWriter mWriter = new BinaryWriter(mFileStream);
+                stream = new FileStream("ConfigLookUp.dat", FileMode.Create);
+                string configPath=null;
+                BinaryWriter writer = new BinaryWriter(stream);
                 foreach (string firmwarename in CfgMap.Keys)
                 {
-                    CfgMap.TryGetValue(firmwarename, out CFP);
-                    mWriter.Write(firmwarename.Length);
-                    mWriter.Write(firmwarename.ToCharArray());
-                    mWriter.Write(CFP.Length);
-                    mWriter.Write(CFP.ToCharArray());
+                    CfgMap.TryGetValue(firmwarename, out configPath);
+                    writer.Write(firmwarename.Length);
+                    writer.Write(firmwarename.ToCharArray());
+                    writer.Write(configPath.Length);
+                    writer.Write(configPath.ToCharArray());
                 }
-                mWriter.Flush();
-                mWriter.Close();
-                mFileStream.Close();
+                writer.Flush();
+                writer.Close();
+                stream.Close();
             }
             catch (ArgumentException AE)
             {
@@ -53,39 +53,39 @@ namespace ST7_Programmer
             }
             finally
             {
-                if (mFileStream != null)
-                    mFileStream.Close();
+                if (stream != null)
+                    stream.Close();
             }
             return true;
         }
 
         public static Dictionary<string, string> GetConfigLookUpMap()
         {
-            Dictionary<string, string> mMap = new Dictionary<string,string>();
+            Dictionary<string, string> map = new Dictionary<string,string>();
 
             if (!File.Exists("ConfigLookUp.dat"))
-                return mMap;
+                return map;
 
-            FileStream mFileStream = new FileStream("ConfigLookUp.dat",FileMode.Open);
+            FileStream stream = new FileStream("ConfigLookUp.dat",FileMode.Open);
             try
             {
                 int NameLength = 0;
-                BinaryReader mReader = new BinaryReader(mFileStream);
+                BinaryReader reader = new BinaryReader(stream);
                 
                 // PeekChar returns -1 at the end of the stream, which ends the loop.
-                while (mReader.PeekChar() > -1)
+                while (reader.PeekChar() > -1)
                 {
-                    NameLength = mReader.ReadInt32();
-                    String firmwarename = new String(mReader.ReadChars(NameLength));
-                    NameLength = mReader.ReadInt32();
-                    String CFP = new String(mReader.ReadChars(NameLength));
+                    NameLength = reader.ReadInt32();
+                    String firmwarename = new String(reader.ReadChars(NameLength));
+                    NameLength = reader.ReadInt32();
+                    String configPath = new String(reader.ReadChars(NameLength));
                     // Entries whose configuration file no longer exists are dropped. This keeps
                     // the map limited to existing files.
-                    if (File.Exists(CFP))
-                        mMap.Add(firmwarename, CFP);
+                    if (File.Exists(configPath))
+                        map.Add(firmwarename, configPath);
 
                 }
-                mReader.Close();
+                reader.Close();
             }
             catch (ArgumentException)
             {
@@ -100,10 +100,10 @@ namespace ST7_Programmer
             }
             finally
             {
-                mFileStream.Close();
+                stream.Close();
             }
 
-            return mMap;
+            return map;
         }
 
         //This function reads the voltage lookup table from its file
@@ -111,20 +111,20 @@ namespace ST7_Programmer
         {
             // Each record is 4 bytes: an Int16 key followed by 2 raw value bytes. A 12-byte file
             // therefore yields 3 entries.
-            Dictionary<short, byte[]> mVoltageLookUp = new Dictionary<short, byte[]>();
+            Dictionary<short, byte[]> voltageLookUp = new Dictionary<short, byte[]>();
 
-            FileStream mFileStream = null;
+            FileStream stream = null;
             try
             {
-                mFileStream = new FileStream("VoltageLookUp.dat", FileMode.Open, FileAccess.Read);
-                BinaryReader mReader = new BinaryReader(mFileStream);
-                while (mReader.BaseStream.Position < mFileStream.Length)
+                stream = new FileStream("VoltageLookUp.dat", FileMode.Open, FileAccess.Read);
+                BinaryReader reader = new BinaryReader(stream);
+                while (reader.BaseStream.Position < stream.Length)
                 {
-                    short key = mReader.ReadInt16();
-                    byte[] value = mReader.ReadBytes(2);
-                    mVoltageLookUp.Add(key, value);
+                    short key = reader.ReadInt16();
+                    byte[] value = reader.ReadBytes(2);
+                    voltageLookUp.Add(key, value);
                 }
-                mReader.Close();
+                reader.Close();
             }
             catch (FileNotFoundException FNF)
             {
@@ -145,10 +145,10 @@ namespace ST7_Programmer
             }
             finally
             {
-                if (mFileStream != null)
-                    mFileStream.Close();
+                if (stream != null)
+                    stream.Close();
             }
-            return mVoltageLookUp;
+            return voltageLookUp;
         }
 
         //This functiion is very similar to the above function and will do the same 
@@ -156,20 +156,20 @@ namespace ST7_Programmer
         public static Dictionary<float, short> GetTemperatureLookUpMap()
         {
             // Each record is 6 bytes: a 4-byte Single key followed by an Int16 value.
-            Dictionary<float, short> mTemperatureLookUp = new Dictionary<float, short>();
+            Dictionary<float, short> temperatureLookUp = new Dictionary<float, short>();
 
-            FileStream mFileStream = null;
+            FileStream stream = null;
             try
             {
-                mFileStream = new FileStream("TemperatureLookUp.dat", FileMode.Open, FileAccess.Read);
-                BinaryReader mReader = new BinaryReader(mFileStream);
-                while (mReader.BaseStream.Position < mFileStream.Length)
+                stream = new FileStream("TemperatureLookUp.dat", FileMode.Open, FileAccess.Read);
+                BinaryReader reader = new BinaryReader(stream);
+                while (reader.BaseStream.Position < stream.Length)
                 {
-                    Single key = mReader.ReadSingle();
-                    short value = mReader.ReadInt16();
-                    mTemperatureLookUp.Add(key, value);
+                    Single key = reader.ReadSingle();
+                    short value = reader.ReadInt16();
+                    temperatureLookUp.Add(key, value);
                 }
-                mReader.Close();
+                reader.Close();
             }
             catch (FileNotFoundException FNF)
             {
@@ -190,10 +190,10 @@ namespace ST7_Programmer
             }
             finally
             {
-                if (mFileStream != null)
-                    mFileStream.Close();
+                if (stream != null)
+                    stream.Close();
             }
-            return mTemperatureLookUp;
+            return temperatureLookUp;
         }
     }
 
