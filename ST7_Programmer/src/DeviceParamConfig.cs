@@ -578,19 +578,19 @@ namespace ST7_Programmer
         /// Unknown or null text gives 0, the same as "Off", so a misspelt option turns the relay
         /// operation off.
         /// </summary>
-        private int TranslateRelxOperationGeneric(String Rel2Op_String)
+        private int TranslateRelxOperationGeneric(String RelxOp_String)
         {
-            if (Rel2Op_String == "Off")
+            if (RelxOp_String == "Off")
                 return 0;
-            else if (Rel2Op_String == "On")
+            else if (RelxOp_String == "On")
                 return 1;
-            else if (Rel2Op_String == "Cycling")
+            else if (RelxOp_String == "Cycling")
                 return 2;
-            else if (Rel2Op_String == "Heater")
+            else if (RelxOp_String == "Heater")
                 return 3;
-            else if (Rel2Op_String == "On/Cycling")
+            else if (RelxOp_String == "On/Cycling")
                 return 4;
-            else if (Rel2Op_String == "Same as Comp")
+            else if (RelxOp_String == "Same as Comp")
                 return 5;
             else
                 return 0;
@@ -599,11 +599,11 @@ namespace ST7_Programmer
         /// <summary>
         /// Only "Normal" gives 1; everything else, including null, gives 0.
         /// </summary>
-        private int TranslateRelxOperationDoorOpen(String Rel2Op_String)
+        private int TranslateRelxOperationDoorOpen(String RelxOp_String)
         {
-            if (Rel2Op_String == "Off")
+            if (RelxOp_String == "Off")
                 return 0;
-            else if (Rel2Op_String == "Normal")
+            else if (RelxOp_String == "Normal")
                 return 1;
             else
                 return 0;
@@ -612,11 +612,11 @@ namespace ST7_Programmer
         /// <summary>
         /// Only "On" gives 1; everything else, including null, gives 0.
         /// </summary>
-        private int TranslateRelxOperationRecoveryTimeDelay(String Rel2Op_String)
+        private int TranslateRelxOperationRecoveryTimeDelay(String RelxOp_String)
         {
-            if (Rel2Op_String == "Off")
+            if (RelxOp_String == "Off")
                 return 0;
-            else if (Rel2Op_String == "On")
+            else if (RelxOp_String == "On")
                 return 1;
             else
                 return 0;
