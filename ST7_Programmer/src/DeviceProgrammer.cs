@@ -102,7 +102,6 @@ namespace ST7_Programmer
                 var processStartInfo = new ProcessStartInfo("FlashLoader.exe", Arguments) { WindowStyle = ProcessWindowStyle.Hidden };
                 // Process.Start does not wait; the loader's exit is waited for below.
                 FlashLoader = Process.Start(processStartInfo);
-                Thread.Sleep(500);
             }
             catch (System.ComponentModel.Win32Exception e)
             {

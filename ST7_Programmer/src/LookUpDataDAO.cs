@@ -38,7 +38,6 @@ namespace ST7_Programmer
                 }
                 writer.Flush();
                 writer.Close();
-                stream.Close();
             }
             catch (ArgumentException AE)
             {
